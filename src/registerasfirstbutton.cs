@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Both methods have empty bodies, so attaching this adds no behaviour.
+/// </summary>
+public class registerasfirstbutton : MonoBehaviour 
+{
+	// Awak
+	void Awak () 
+	{
+		
+		
+	}	
+	
+	// Update
+	void Update () 
+	{
+		
+	}	
+}
