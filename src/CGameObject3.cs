@@ -256,7 +256,7 @@ public class CGameObject3 : MonoBehaviour {
 
     public void SetPos(Vector3 aPos)
     {
-        mMoveVector = aPos;
+        mTransform.position = aPos;
     }
 
     public void SetPos(float aX, float aY, float aZ)

@@ -12,7 +12,8 @@ public class winface : MonoBehaviour {
         CScoreManager _scoreManager = CLevelManager.Inst.gameObject.GetComponent<CScoreManager>();
         // A zero-based index in the same order as scoreArray.
         int player = _scoreManager.GetHighestPlayer();       
-       
+        GameObject[] faces = { fox, rabbit, torso, fish };
+        faces[player].SetActive(true);
 	}
 	void Update () {
 	
