@@ -140,10 +140,14 @@ public static class Example
         hitBox._boxType = CollisionBoxType.HITBOX;
 
         go.AddComponent<CCollisionHandler>()._handlerType = HandlerType.PLAYER;
+        // The vertical speeds are off whole numbers: with a fixed 1/60 s frame and gravity -60, a
+        // whole-number speed reaches exactly 0 at the top of a jump, and a move of 0 counts as
+        // standing on ground (RaycastCollisionDetection2D), so the player would stop in the air.
         CPlayer player = go.AddComponent<CPlayer>();
         player._moveSpeed = 6.0f;
-        player._jumpSpeed = 20.0f;
-        player._smallJumpSpeed = 8.0f;
+        player._jumpSpeed = 20.5f;
+        player._smallJumpSpeed = 7.5f;
+        player._knockBackForceY = 10.5f;
 
         PushClip push = sprite.AddComponent<PushClip>();
         push._player = player;
