@@ -160,7 +160,7 @@ public static class Example
     /// A floor from x -12 to 12 with its top at y 0, walls beyond, a solid platform (x -8 to -4)
     /// and a one-way platform (x 4 to 8) from y 2.5 to 3, a slope rising to the right wall, coin
     /// points on the floor, and two hazard blocks, off until CLevelManager switches them on. Each
-    /// stage lifts its platforms by half a unit more than the one before.
+    /// stage lifts its platforms and hazards by half a unit more than the one before.
     /// </summary>
     private static StageManager MakeStage(int index)
     {
