@@ -157,32 +157,38 @@ public static class Example
     }
 
     /// <summary>
-    /// A floor from x -12 to 12 with its top at y 0, walls beyond, a solid platform (x -8 to -4)
-    /// and a one-way platform (x 4 to 8) from y 2.5 to 3, a slope rising to the right wall, coin
-    /// points on the floor, and two hazard blocks, off until CLevelManager switches them on. Each
-    /// stage lifts its platforms and hazards by half a unit more than the one before.
+    /// A room 5 units high built about the stage's own transform at its middle (0, 2.5), so that
+    /// flip mode's half turn leaves a whole room in the same place: a floor from x -12 to 12 with
+    /// its top at y 0, a ceiling that mirrors it, walls that reach both, a solid platform (x -8 to
+    /// -4) and a one-way platform (x 4 to 8) from y 2.5 to 3, a slope rising to the right wall, coin
+    /// points just over the floor that a full jump reaches with the stage turned, and two hazard
+    /// blocks at y 3, off until CLevelManager switches them on. Each stage lifts its platforms and
+    /// hazards by a quarter unit more than the one before; nothing turns into the lowest unit,
+    /// where the players stand.
     /// </summary>
     private static StageManager MakeStage(int index)
     {
         GameObject stage = new GameObject("Stage" + index);
-        float lift = index * 0.5f;
-        MakeTerrain("Floor", stage.transform, new Vector3(0.0f, -0.5f, 0.0f), new Vector2(24.0f, 1.0f), 0.0f);
-        MakeTerrain("LeftWall", stage.transform, new Vector3(-12.5f, 5.0f, 0.0f), new Vector2(1.0f, 12.0f), 0.0f);
-        MakeTerrain("RightWall", stage.transform, new Vector3(12.5f, 5.0f, 0.0f), new Vector2(1.0f, 12.0f), 0.0f);
-        MakeTerrain("Platform", stage.transform, new Vector3(-6.0f, 2.75f + lift, 0.0f), new Vector2(4.0f, 0.5f), 0.0f);
-        MakeTerrain("OneWayPlatform", stage.transform, new Vector3(6.0f, 2.75f + lift, 0.0f), new Vector2(4.0f, 0.5f), 0.0f).tag = "OneWayPlatform";
-        MakeTerrain("Slope", stage.transform, new Vector3(10.5f, 0.0f, 0.0f), new Vector2(4.0f, 1.0f), 25.0f);
+        stage.transform.position = new Vector3(0.0f, 2.5f, 0.0f);
+        float lift = index * 0.25f;
+        MakeTerrain("Floor", stage.transform, new Vector3(0.0f, -3.0f, 0.0f), new Vector2(24.0f, 1.0f), 0.0f);
+        MakeTerrain("Ceiling", stage.transform, new Vector3(0.0f, 3.0f, 0.0f), new Vector2(24.0f, 1.0f), 0.0f);
+        MakeTerrain("LeftWall", stage.transform, new Vector3(-12.5f, 0.0f, 0.0f), new Vector2(1.0f, 7.0f), 0.0f);
+        MakeTerrain("RightWall", stage.transform, new Vector3(12.5f, 0.0f, 0.0f), new Vector2(1.0f, 7.0f), 0.0f);
+        MakeTerrain("Platform", stage.transform, new Vector3(-6.0f, 0.25f + lift, 0.0f), new Vector2(4.0f, 0.5f), 0.0f);
+        MakeTerrain("OneWayPlatform", stage.transform, new Vector3(6.0f, 0.25f + lift, 0.0f), new Vector2(4.0f, 0.5f), 0.0f).tag = "OneWayPlatform";
+        MakeTerrain("Slope", stage.transform, new Vector3(10.5f, -2.5f, 0.0f), new Vector2(4.0f, 1.0f), 25.0f);
 
         StageManager stageManager = stage.AddComponent<StageManager>();
         stageManager._pointlist = new List<GameObject>();
         foreach (float x in new[] { -3.0f, 0.0f, 3.0f })
-            stageManager._pointlist.Add(MakeChild("CoinPoint", stage.transform, new Vector3(x, 0.5f, 0.0f)));
+            stageManager._pointlist.Add(MakeChild("CoinPoint", stage.transform, new Vector3(x, -1.5f, 0.0f)));
 
         CHazardManager hazards = stage.AddComponent<CHazardManager>();
         hazards._hazards = new List<GameObject>
         {
-            MakeTerrain("Hazard", stage.transform, new Vector3(-1.5f, 5.0f + lift, 0.0f), new Vector2(2.0f, 0.5f), 0.0f),
-            MakeTerrain("Hazard", stage.transform, new Vector3(1.5f, 5.0f + lift, 0.0f), new Vector2(2.0f, 0.5f), 0.0f)
+            MakeTerrain("Hazard", stage.transform, new Vector3(-1.5f, 0.5f + lift, 0.0f), new Vector2(1.0f, 0.5f), 0.0f),
+            MakeTerrain("Hazard", stage.transform, new Vector3(1.5f, 0.5f + lift, 0.0f), new Vector2(1.0f, 0.5f), 0.0f)
         };
         foreach (GameObject hazard in hazards._hazards)
             hazard.SetActive(false);

@@ -189,11 +189,34 @@ public class PlayerTests
     [Fact]
     public void FlipModeTurnsTheStage()
     {
-        Play.StartLevel();
+        List<CPlayer> players = Play.StartLevel();
+        CPlayer fox = players[0];
         Transform stage = CLevelManager.Inst.stageArray[0].transform;
         Roll(() => stage.eulerAngles.z == 180.0f);
+        // The turned ceiling is the floor now, at the same height.
+        Play.Frames(60);
+        Assert.All(players, p => Assert.Equal(0.5f, p.GetY(), 2));
+
+        // The coin turned with the stage and hangs higher: the fox walks under it and jumps.
+        Vector3 coin = CCoinManager.Inst.GetObjectList()[0].GetPos();
+        Assert.True(coin.y > 3.5f);
+        KeyCode toward = coin.x > fox.GetX() ? KeyCode.RightArrow : KeyCode.LeftArrow;
+        Host.SetKey(toward, true);
+        for (int i = 0; i < 300 && Math.Abs(coin.x - fox.GetX()) > 0.25f; i++)
+            Play.Frames(1);
+        Host.SetKey(toward, false);
+        Host.SetKey(KeyCode.S, true);
+        for (int i = 0; i < 60 && Play.Score(1) == 0; i++)
+            Play.Frames(1);
+        Host.SetKey(KeyCode.S, false);
+        Assert.Equal(1, Play.Score(1));
+
+        // The fox may land on the next coin, which rolls another mode.
+        Play.Frames(60);
         Modes().StopMode();
+        Play.Frames(60);
         Assert.Equal(0.0f, stage.eulerAngles.z);
+        Assert.All(players, p => Assert.Equal(0.5f, p.GetY(), 2));
     }
 
     [Fact]
