@@ -243,10 +243,10 @@ public class RaycastCollisionDetection2D
                 //Hit floor normal
                 HitNormal = hit.normal;
               
-                float ang = Mathf.Round(Vector2.Angle(HitNormal, Vector2.up));
+                float ang = Mathf.Round(Vector2.Angle(HitNormal, Vector2.right));
                 if (ang != 90)
                 {
-                    if (InSlopeLimit(ang, Mathf.Sign(HitNormal.y)))
+                    if (InSlopeLimit(ang, direction))
                     {
                         continue;
                     }

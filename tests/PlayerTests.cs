@@ -90,6 +90,16 @@ public class PlayerTests
         Example.Pads[2].SetPressed(InputControlType.DPadRight, true);
         Play.Frames(40);
         Assert.True(fish.GetX() > 10.0f && fish.GetY() > 0.8f);
+
+        // Turned to rise to the left at 40 degrees, the slope's face comes within the side rays,
+        // and the fish walks back up it.
+        Example.Pads[2].SetPressed(InputControlType.DPadRight, false);
+        BoxCollider2D slope = Array.Find(CLevelManager.Inst.stageArray[0].GetComponentsInChildren<BoxCollider2D>(), b => b.name == "Slope");
+        slope.transform.eulerAngles = new Vector3(0.0f, 0.0f, -40.0f);
+        Play.Frames(30);
+        Example.Pads[2].SetPressed(InputControlType.DPadLeft, true);
+        Play.Frames(20);
+        Assert.True(fish.GetX() < 10.0f && fish.GetY() > 1.5f);
     }
 
     [Fact]
