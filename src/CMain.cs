@@ -50,7 +50,10 @@ public class CMain : MonoBehaviour {
             return;
         }
         else
+        {
             _Inst = this;
+            DontDestroyOnLoad(this.gameObject);
+        }
     }
 
     public void BuildWorldTree()

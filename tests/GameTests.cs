@@ -132,6 +132,7 @@ public class GameTests
     {
         List<CPlayer> players = Play.StartLevel();
         CLevelManager level = CLevelManager.Inst;
+        GameObject managers = CMain.Inst.gameObject;
         Play.GrabCoin(players[0]);
         for (int coin = 1; coin < 40; coin++)
             Play.GrabCoin(players[2]);
@@ -151,5 +152,10 @@ public class GameTests
         Assert.Equal(MainMenuState.MAINMENU, CMainMenuManager.Inst._state);
         Assert.False(CLevelManager.Inst.resultsCam.activeSelf);
         Assert.Equal(0, Play.Score(3));
+        // The managers live on through the reload; the reloaded scene's CMain destroys its own.
+        Play.Frames(1);
+        Assert.True(managers != null);
+        Assert.Same(managers, CMain.Inst.gameObject);
+        Assert.Same(managers, AudioManager.Inst.gameObject);
     }
 }
