@@ -96,8 +96,9 @@ public class CSteeredGameObject : CGameObject {
         desiredVelocity -= GetPos();
         desiredVelocity.Normalize();
         desiredVelocity *= _maxSteeringSpeed;
-        desiredVelocity -= GetVel();
-        // Same desired velocity as Seek, but subtracted, which pushes away from the target.
+        desiredVelocity += GetVel();
+        // Seek's direction, subtracted together with the current velocity: the force pushes away
+        // from the target and, as in Seek, works against the current velocity.
         _steeringForce -= desiredVelocity;
     }
 }

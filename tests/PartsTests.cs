@@ -48,6 +48,12 @@ public class PartsTests
         steered.Flee(new Vector3(10.0f, 0.0f, 0.0f));
         steered.APIUpdate();
         Assert.Equal(0.0f, steered.GetVelX(), 4);
+
+        // Fleeing also damps a sideways velocity instead of adding to it.
+        steered.SetVel(0.0f, 0.5f, 0.0f);
+        steered.Flee(new Vector3(10.0f, steered.GetY(), 0.0f));
+        steered.APIUpdate();
+        Assert.True(steered.GetVelX() < 0.0f && steered.GetVelY() < 0.5f);
     }
 
     [Fact]
