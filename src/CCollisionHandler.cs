@@ -231,6 +231,9 @@ public class CCollisionHandler : MonoBehaviour
         List<CWorldEntity> enemies = CEnemyManager.Inst.GetObjectList();
         for(int j = 0; j < enemies.Count; ++j)
         {
+            // This enemy's own hit boxes are skipped, as a player's are in CheckPlayers.
+            if (enemies[j].GetCollisionHandler() == this) continue;
+
             List<CCollisionBox> collisionBoxes = enemies[j].GetCollisionHandler().GetHitBoxes();
             for (int i = 0; i < collisionBoxes.Count; ++i)
             {

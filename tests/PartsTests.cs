@@ -165,6 +165,12 @@ public class PartsTests
         all.SetIgnoreCollisions(true);
         enemy.GetCollisionHandler().GetHitBoxes()[0]._isActive = true;
         Assert.False(all.CheckCollision().HasHit);
+
+        // An enemy that checks enemies is not hit by its own hit box over its own hurt box.
+        CWorldEntity self = MakeEntity(new Vector3(200.0f, 200.0f, 0.0f), CollisionBoxType.HURTBOX, CollisionBoxType.HITBOX);
+        self.GetCollisionHandler()._handlerType = HandlerType.ENEMY_ALL;
+        enemies.RegisterWorldEntity(self);
+        Assert.False(self.GetCollisionHandler().CheckCollision().HasHit);
     }
 
     [Fact]
@@ -228,17 +234,20 @@ public class PartsTests
     }
 
     /// <summary>
-    /// A 1x1 entity with one active box of that type and a collision handler.
+    /// A 1x1 entity with an active box of each of those types and a collision handler.
     /// </summary>
-    private static CWorldEntity MakeEntity(Vector3 position, CollisionBoxType type)
+    private static CWorldEntity MakeEntity(Vector3 position, params CollisionBoxType[] types)
     {
         GameObject go = new GameObject("Entity");
         go.transform.position = position;
         go.AddComponent<BoxCollider2D>();
         go.AddComponent<Renderer>();
-        CCollisionBox box = go.AddComponent<CCollisionBox>();
-        box._boxType = type;
-        box._isActive = true;
+        foreach (CollisionBoxType type in types)
+        {
+            CCollisionBox box = go.AddComponent<CCollisionBox>();
+            box._boxType = type;
+            box._isActive = true;
+        }
         go.AddComponent<CCollisionHandler>();
         return go.AddComponent<CWorldEntity>();
     }
