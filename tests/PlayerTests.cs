@@ -36,6 +36,7 @@ public class PlayerTests
         Assert.True(input.FirstPress_X() && input.FirstPress_B() && input.FirstPress_Y() && input.FirstPress_RightBumper());
         Assert.False(input.IsPressed_LeftBumper());
         Assert.Equal(1.0f, input.GetXAxisRaw());
+        Assert.Equal(1.0f, InputManager.Devices[0].LeftStick.X);
         Host.SetKey(KeyCode.LeftArrow, true);
         Play.Frames(1);
         Assert.Equal(0.0f, input.GetXAxisRaw());

@@ -122,6 +122,7 @@ namespace CustomProfile
                     // The left arrow gives the negative end of the axis and the right arrow the
                     // positive end.
                     Handle = "Move X",
+                    Target = InputControlType.LeftStickX,
                     Source = KeyCodeAxis(KeyCode.LeftArrow, KeyCode.RightArrow)
                 },
             };

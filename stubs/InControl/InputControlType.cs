@@ -20,6 +20,7 @@ namespace InControl
         DPadUp,
         DPadDown,
         DPadLeft,
-        DPadRight
+        DPadRight,
+        LeftStickX
     }
 }

@@ -39,7 +39,7 @@ namespace InControl
         public TwoAxisInputControl DPad { get; private set; }
 
         /// <summary>
-        /// No device here has a stick, so it stays at rest.
+        /// X is the LeftStickX control; no device here moves the stick up or down.
         /// </summary>
         public TwoAxisInputControl LeftStick { get; private set; }
 
@@ -100,6 +100,7 @@ namespace InControl
                 newPress |= _controls[i].WasPressed;
             }
             DPad.UpdateWithAxes(DPadRight.Value - DPadLeft.Value, DPadUp.Value - DPadDown.Value);
+            LeftStick.UpdateWithAxes(GetControl(InputControlType.LeftStickX).Value, 0.0f);
             return newPress;
         }
     }
