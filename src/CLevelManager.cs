@@ -175,13 +175,13 @@ public class CLevelManager : MonoBehaviour
 
     public void FlipCurrentLevel()
     {
-        Vector3 inverterdRotation = new Vector3(stageArray[_activeStage].transform.rotation.x, stageArray[_activeStage].transform.rotation.y, 180.0f);
+        Vector3 inverterdRotation = new Vector3(stageArray[_activeStage].transform.eulerAngles.x, stageArray[_activeStage].transform.eulerAngles.y, 180.0f);
         stageArray[_activeStage].transform.eulerAngles = inverterdRotation;
     }
     public void ResetFlip()
     {
 
-        Vector3 resetRotation = new Vector3(stageArray[_activeStage].transform.rotation.x, stageArray[_activeStage].transform.rotation.y, 0.0f);
+        Vector3 resetRotation = new Vector3(stageArray[_activeStage].transform.eulerAngles.x, stageArray[_activeStage].transform.eulerAngles.y, 0.0f);
         stageArray[_activeStage].transform.eulerAngles = resetRotation;
     }
 

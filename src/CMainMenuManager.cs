@@ -107,7 +107,7 @@ public class CMainMenuManager : MonoBehaviour {
 
     void ResetPlayersSelected() {
         for(int i = 0; i < 4; i++) {
-            _playerCharacters[i] = true;
+            _playerCharacters[i] = false;
         }
     }
 

@@ -4,7 +4,7 @@ public class InvertMode : CMode
 {
     public InvertMode()
     {
-        _modeType = CModeType.FAST;
+        _modeType = CModeType.FLIP;
     }
 
     public override void Activate()
