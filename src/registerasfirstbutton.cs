@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class registerasfirstbutton : MonoBehaviour 
 {
-	// Awak
-	void Awak () 
+	// Awake
+	void Awake () 
 	{
 		
 		
