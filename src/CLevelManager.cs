@@ -175,8 +175,8 @@ public class CLevelManager : MonoBehaviour
 
     public void FlipCurrentLevel()
     {
-        Vector3 inverterdRotation = new Vector3(stageArray[_activeStage].transform.eulerAngles.x, stageArray[_activeStage].transform.eulerAngles.y, 180.0f);
-        stageArray[_activeStage].transform.eulerAngles = inverterdRotation;
+        Vector3 invertedRotation = new Vector3(stageArray[_activeStage].transform.eulerAngles.x, stageArray[_activeStage].transform.eulerAngles.y, 180.0f);
+        stageArray[_activeStage].transform.eulerAngles = invertedRotation;
     }
     public void ResetFlip()
     {
