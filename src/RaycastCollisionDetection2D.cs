@@ -127,7 +127,7 @@ public class RaycastCollisionDetection2D
 
             Ray2D ray = new Ray2D(rayPos, new Vector2(Mathf.Sign(delta), 0));
             Debug.DrawRay(ray.origin, ray.direction, Color.white);
-            RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << (int)_collisionMask));
+            RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << _collisionMask));
 
             //If the raycast hit a collider
             if (hit.collider != null)
@@ -173,7 +173,7 @@ public class RaycastCollisionDetection2D
             Ray2D slopeRay = new Ray2D(nonSkinSlopeRayPos, new Vector2(Mathf.Sign(deltaX), 0));
             // This ray only reaches as far as the move itself. If it misses, the slope is farther
             // away than the move and the full deltaX is kept.
-            RaycastHit2D slopeRayHit = Physics2D.Raycast(slopeRay.origin, slopeRay.direction, Mathf.Abs(deltaX), (1 << (int)_collisionMask));
+            RaycastHit2D slopeRayHit = Physics2D.Raycast(slopeRay.origin, slopeRay.direction, Mathf.Abs(deltaX), (1 << _collisionMask));
             Debug.DrawRay(slopeRay.origin, slopeRay.direction, Color.yellow);
             if (slopeRayHit.collider != null)
             {
@@ -235,7 +235,7 @@ public class RaycastCollisionDetection2D
 
             Ray2D ray = new Ray2D(rayPos, new Vector2(direction, 0));
             Debug.DrawRay(ray.origin, ray.direction, Color.red);
-            RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << (int)_collisionMask));
+            RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << _collisionMask));
 
             //If the raycast hit a collider
             if (hit.collider != null)
@@ -307,7 +307,7 @@ public class RaycastCollisionDetection2D
             Vector2 rayPos = dirX == -1 ? Vector2.Lerp(collisionMin, collisionMax, rayPosPercent) : Vector2.Lerp(collisionMax, collisionMin, rayPosPercent);
             Ray2D ray = new Ray2D(rayPos, new Vector2(0, direction));
             Debug.DrawRay(ray.origin, ray.direction, Color.white);
-            RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << (int)_collisionMask));
+            RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << _collisionMask));
 
             //If the raycast hit a collider
             if (hit.collider != null)
@@ -412,7 +412,7 @@ public class RaycastCollisionDetection2D
             Vector2 originPos = new Vector2(_collisionRect.center.x, _collisionRect.center.y);
 
             Ray2D groundRay = new Ray2D(originPos, new Vector2(0, Mathf.Sign(deltaY)));
-            RaycastHit2D hit = Physics2D.Raycast(groundRay.origin, groundRay.direction, rayDist, (1 << (int)_collisionMask));
+            RaycastHit2D hit = Physics2D.Raycast(groundRay.origin, groundRay.direction, rayDist, (1 << _collisionMask));
 
             if (hit.collider != null)
             {
@@ -441,20 +441,20 @@ public class RaycastCollisionDetection2D
             Vector2 localPos = new Vector2(_collisionRect.width/2, 0);
             rayDist += 0.05f;
             Ray2D leftRay = new Ray2D(originPos - localPos, -Vector2.up);
-            RaycastHit2D leftHit = Physics2D.Raycast(leftRay.origin, leftRay.direction, rayDist, (1 << (int)_collisionMask));
+            RaycastHit2D leftHit = Physics2D.Raycast(leftRay.origin, leftRay.direction, rayDist, (1 << _collisionMask));
             leftOnGround = leftHit.collider != null;
             Debug.DrawRay(leftRay.origin, leftRay.direction, Color.yellow);
 
 
             Ray2D rightRay = new Ray2D(originPos + localPos, -Vector2.up);
-            RaycastHit2D rightHit = Physics2D.Raycast(rightRay.origin, rightRay.direction, rayDist, (1 << (int)_collisionMask));
+            RaycastHit2D rightHit = Physics2D.Raycast(rightRay.origin, rightRay.direction, rayDist, (1 << _collisionMask));
             rightOnGround = rightHit.collider != null;
             Debug.DrawRay(rightRay.origin, rightRay.direction, Color.yellow);
    
             if(leftOnGround != rightOnGround)
             {
                 Ray2D centerRay = new Ray2D(originPos, -Vector2.up);
-                RaycastHit2D centerHit = Physics2D.Raycast(centerRay.origin, centerRay.direction, rayDist, (1 << (int)_collisionMask));
+                RaycastHit2D centerHit = Physics2D.Raycast(centerRay.origin, centerRay.direction, rayDist, (1 << _collisionMask));
                 Debug.DrawRay(centerRay.origin, centerRay.direction, Color.green);
                 if(centerHit.collider != null)
                 {
@@ -520,7 +520,7 @@ public class RaycastCollisionDetection2D
 
 
         Ray2D groundRay = new Ray2D(originPos, Vector3.down);
-        RaycastHit2D hit = Physics2D.Raycast(originPos, groundRay.direction, rayDist, (1 << (int)_collisionMask));
+        RaycastHit2D hit = Physics2D.Raycast(originPos, groundRay.direction, rayDist, (1 << _collisionMask));
         Debug.DrawRay(originPos, groundRay.direction, Color.red);
 
         if (hit.collider != null)
@@ -557,7 +557,7 @@ public class RaycastCollisionDetection2D
         Ray2D ray = new Ray2D(_collisionRect.center, new Vector2(Mathf.Sign(deltaX), Mathf.Sign(deltaY)));
         Debug.DrawRay(ray.origin, ray.direction, Color.white);
 
-        RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << (int)_collisionMask));
+        RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << _collisionMask));
         //If the raycast hit a collider
         if (hit.collider != null)
         {
@@ -594,7 +594,7 @@ public class RaycastCollisionDetection2D
 
         Ray2D ray = new Ray2D(posToCheck, new Vector2(direction, 0));
         Debug.DrawRay(ray.origin, ray.direction, Color.yellow);
-        RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << (int)_collisionMask));
+        RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction, rayDist, (1 << _collisionMask));
 
         //If the raycast hit a collider
         if (hit.collider != null)
