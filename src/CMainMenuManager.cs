@@ -58,11 +58,11 @@ public class CMainMenuManager : MonoBehaviour {
             }
             else {
                 if (CPlayerAssignmentManager.Inst.WasSelectedThisFrame()) {
-                    int _num = CPlayerAssignmentManager.Inst.GetLastPlayerSelected();
-                    int _character = GetRandomCharacter();
-                    // _num indexes playersSelectedAnims, which holds four animators.
-                    SetPlayerSprite(_num, _character);
-                    Debug.Log(_num + " " + _character);
+                    int playerNum = CPlayerAssignmentManager.Inst.GetLastPlayerSelected();
+                    int character = GetRandomCharacter();
+                    // playerNum indexes playersSelectedAnims, which holds four animators.
+                    SetPlayerSprite(playerNum, character);
+                    Debug.Log(playerNum + " " + character);
                     numOfPlayersSelected++;
                 }
             }
