@@ -9,9 +9,9 @@ public class winface : MonoBehaviour {
 
 	void Start () 
     {
-        CScoreManager _scoreManager = CLevelManager.Inst.gameObject.GetComponent<CScoreManager>();
+        CScoreManager scoreManager = CLevelManager.Inst.gameObject.GetComponent<CScoreManager>();
         // A zero-based index in the same order as scoreArray.
-        int player = _scoreManager.GetHighestPlayer();       
+        int player = scoreManager.GetHighestPlayer();       
         GameObject[] faces = { fox, rabbit, torso, fish };
         faces[player].SetActive(true);
 	}
